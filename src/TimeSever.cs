@@ -1,0 +1,90 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TimeSever : MonoBehaviour
+{
+	public Text m_txtTimeGame;
+
+	public GameObject m_panelGameOver;
+
+	private float secondcount;
+
+	private float mincount = 2f;
+
+	public bool m_Endgame;
+
+	private bool m_first;
+
+	private void Awake()
+	{
+		ManagerCorevalue.Instance.m_TimeMaxInRound = 300f;
+	}
+
+	private void OnGUI()
+	{
+		double num = (double)Time.timeSinceLevelLoad;
+		if (PhotonNetwork.room != null && PhotonNetwork.room.customProperties.ContainsKey("PropertyStartTime"))
+		{
+			num = PhotonNetwork.time - (double)PhotonNetwork.room.customProperties["PropertyStartTime"];
+		}
+		if (!ManagerCorevalue.Instance.m_EndGameOnline)
+		{
+			this.m_txtTimeGame.text = this.GetTimeLeftString(num).ToString();
+			if (this.mincount <= 0f && this.secondcount <= 0f && !this.m_Endgame)
+			{
+				ManagerCorevalue.Instance.m_EndGameOnline = true;
+				this.m_panelGameOver.SetActive(true);
+				Bs._Game.ShowScore();
+				UIIngame.Instance.m_btchooseteam.SetActive(false);
+				GameObject gameObject = GameObject.Find("FPP-GAME-MAIN");
+				if (gameObject != null)
+				{
+					gameObject.GetComponent<DemoFppGameCS>().enabled = false;
+				}
+				Time.timeScale = 0f;
+				UIIngame.Instance.PaneExitEndGame();
+				this.m_Endgame = true;
+				ExitGames.Client.Photon.Hashtable hashtable = new ExitGames.Client.Photon.Hashtable();
+				hashtable.Add("CloseRoom", "CLose");
+				Bs._Game.CheckYouWinOrLoseSavData();
+				PhotonNetwork.room.SetCustomProperties(hashtable, null, false);
+				PhotonNetwork.room.open = false;
+				PhotonNetwork.room.visible = true;
+				GoogleAdsExample.Instance.ShowAdsfull();
+				PhotonNetwork.room.removedFromList = true;
+			}
+			if (this.secondcount == 10f && this.mincount == 0f && !this.m_first)
+			{
+				this.m_first = true;
+                this.m_txtTimeGame.color = Color.red;
+				SoundManager.Instance.SoundCountTime();
+			}
+		}
+	}
+
+	private string GetTimeLeftString(double timePassed)
+	{
+		double num = (double)ManagerCorevalue.Instance.m_TimeMaxInRound - timePassed;
+		int num2 = Mathf.FloorToInt((float)num / 60f);
+		this.mincount = (float)num2;
+		int num3 = Mathf.FloorToInt((float)num) % 60;
+		this.secondcount = (float)num3;
+		if (this.mincount < 0f && this.secondcount < 0f)
+		{
+			return "e 0:00";
+		}
+		return string.Concat(new object[]
+		{
+			"e ",
+			num2.ToString(),
+			":",
+			num3.ToString("00")
+		});
+	}
+
+	public void Exitgame()
+	{
+		Time.timeScale = 1f;
+		PhotonNetwork.LeaveRoom();
+	}
+}
