@@ -15,7 +15,7 @@ public class IIelectcontrol : MonoBehaviour {
 		}
 	}
 	public void Sellected(GameObject g){
-	
+		PlayerPrefs.SetInt (ManagerPlayerpref.Typecontroll, g == m_imageChoosedtype1 ? 0 : 1);
 		g.SetActive (true);
 	}
 	public void OFFOBJ(GameObject g){

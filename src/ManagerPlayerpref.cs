@@ -72,6 +72,9 @@ public class ManagerPlayerpref : MonoBehaviour {
 		if (!PlayerPrefs.HasKey (UnlockGun43)) {
 			PlayerPrefs.SetInt (UnlockGun43 , 0) ; 
 		}
+		if (!PlayerPrefs.HasKey (LevelUnlock)) {
+			PlayerPrefs.SetInt (LevelUnlock , 1) ; 
+		}
 		if (!PlayerPrefs.HasKey (NumberGunUnlock)) {
 			PlayerPrefs.SetInt (NumberGunUnlock , 1) ; 
 		}

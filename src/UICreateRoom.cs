@@ -148,6 +148,8 @@ public class UICreateRoom : MonoBehaviour
 
     public void CreateRoomOfline()
     {
+        PhotonNetwork.offlineMode = true;
+        ManagerCorevalue.Instance.m_isplayOffline = true;
         RoomOptions roomOptions = new RoomOptions();
         roomOptions.MaxPlayers = (byte)this.m_maxPlayer;
         ManagerCorevalue.Instance.m_isplayBot = true;
@@ -214,7 +216,7 @@ public class UICreateRoom : MonoBehaviour
         int numberBotPVBot = ManagerCorevalue.Instance.m_numberBotPVBot;
         if (numberBotPVBot == 1)
         {
-            ManagerCorevalue.Instance.m_numberBotPVBot = 6;
+            ManagerCorevalue.Instance.m_numberBotPVBot = 7;
         }
         ManagerCorevalue.Instance.m_numberBotPVBot--;
         this.m_txtnumberbot.text = ManagerCorevalue.Instance.m_numberBotPVBot.ToString();

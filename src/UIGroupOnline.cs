@@ -27,6 +27,7 @@ public class UIGroupOnline : MonoBehaviour
 
     void OnEnable()
     {
+        StartCoroutine(Connectsever());
     }
 
     /// <summary>

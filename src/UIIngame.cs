@@ -34,8 +34,8 @@ public class UIIngame : Photon.MonoBehaviour
     public GameObject m_btbackteam1, m_btbackteam2;
     public GameObject m_btNextteam1, m_btNextteam2;
     public Text m_txtnumberteam1Bot, m_txtnumberteam2Bot;
-    int m_goldEarn;
-    int m_expearn;
+    public int m_goldEarn;
+    public int m_expearn;
     [SerializeField]
     Text m_txtexpEarn;
     [SerializeField]
@@ -164,6 +164,7 @@ public class UIIngame : Photon.MonoBehaviour
             m_game.ChosseTeamCounterTerrorist();
         }
         MNUseExample.m_played = 1;
+        PlayerPrefs.SetInt("Played", 1);
 
     }
 
@@ -680,6 +681,7 @@ public class UIIngame : Photon.MonoBehaviour
 
     public void adsShow()
     {
+        GoogleAdsExample.Instance.ShowAdsfull();
     }
 
     public void AddRoomPropertyNumberPeople(int idteam)
@@ -708,6 +710,17 @@ public class UIIngame : Photon.MonoBehaviour
 
     public void ButtonAutoAssignTeam()
     {
+        // Joins the side with fewer people, counted as ShowNumberPeople counts them; terrorists on
+        // a tie.
+        ShowNumberPeople();
+        if (int.Parse(m_txtnumberCounterTerrorist.text) < int.Parse(m_txtnumberTerrorist.text))
+        {
+            ChooseTeamCounterTerrorist();
+        }
+        else
+        {
+            ChooseTeamTerrorist();
+        }
     }
 
     public List<GameObject> m_listimageTeamswat;

@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts the game afresh, with empty PlayerPrefs and a fresh Photon cloud.</summary>
+public abstract class Scene : IDisposable
+{
+	static Scene() => Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "tests-playerprefs.txt"));
+
+	protected Scene()
+	{
+		PlayerPrefs.DeleteAll();
+		Scenes.Boot();
+	}
+
+	public void Dispose() => Assert.Empty(Engine.Errors);
+
+	protected static void Run(params string[] lines)
+	{
+		foreach (string line in lines) Host.Run(line);
+	}
+
+	protected static GameObject Find(string name) => Host.Find(name);
+	protected static string Txt(string name) => Find(name).GetComponent<Text>().text;
+	protected static bool Shown(string name) => Find(name).activeInHierarchy;
+	protected static T Live<T>() where T : Object => Object.FindObjectOfType<T>();
+	protected static int Pref(string key) => PlayerPrefs.GetInt(key);
+
+	/// <summary>The texts of an object's children, in order.</summary>
+	protected static Text[] Texts(string name) =>
+		Enumerable.Range(0, Find(name).transform.childCount).Select(i => Find(name).transform.GetChild(i).GetComponent<Text>()).ToArray();
+
+	protected static void Connect() => Run("pausepanel.ShowObj Online", "wait 1.5");
+
+	/// <summary>Kills for the local player, as the match's combat would count them.</summary>
+	protected static void Kills(int kills) => PhotonNetwork.player.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { { "Kill", kills } });
+}
