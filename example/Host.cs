@@ -3,6 +3,7 @@
 //   [Object/]Type.Method [args]   what a button does: calls that public method on the live component
 //                                 of that type (or on a stand-in's static class), then runs a frame.
 //                                 A GameObject or component argument is named by its object.
+//   type Object text              types into that input field, or moves that slider to the value.
 //   wait N                        N seconds pass, in frames.
 //   prefs                         lists what PlayerPrefs holds.
 // After each command it prints each text on screen that changed. At the end it saves PlayerPrefs.
@@ -40,6 +41,14 @@ public static class Host
 		if (words[0] == "wait")
 		{
 			for (float t = 0f; t < float.Parse(words[1], CultureInfo.InvariantCulture); t += Step) Engine.Frame(Step);
+		}
+		else if (words[0] == "type")
+		{
+			GameObject field = Find(words[1]);
+			string text = string.Join(" ", words.Skip(2));
+			if (field.GetComponent<Slider>() is Slider slider) slider.value = float.Parse(text, CultureInfo.InvariantCulture);
+			else field.GetComponent<InputField>().text = text;
+			Engine.Frame(Step);
 		}
 		else if (words[0] == "prefs")
 		{
