@@ -12,7 +12,11 @@ public class MatchTests : Scene
 	/// <summary>An offline match against bots, the player spawned as a counter-terrorist.</summary>
 	static void OfflineMatch() => Run("UICreateRoom.CreateRoomOfline", "UIIngame.SellectPlayerTeamCounterTerrorist 0");
 
-	static void OnlineRoom() => Run("pausepanel.ShowObj Online", "wait 1.5", "UICreateRoom.CreateRoom Online");
+	static void OnlineRoom()
+	{
+		Connect();
+		Run("UICreateRoom.CreateRoom Online");
+	}
 
 	[Fact]
 	public void MatchSetUpFollowsTheMode()

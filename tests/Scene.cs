@@ -33,8 +33,11 @@ public abstract class Scene : IDisposable
 	protected static int Pref(string key) => PlayerPrefs.GetInt(key);
 
 	/// <summary>The texts of an object's children, in order.</summary>
-	protected static Text[] Texts(string name) =>
-		Enumerable.Range(0, Find(name).transform.childCount).Select(i => Find(name).transform.GetChild(i).GetComponent<Text>()).ToArray();
+	protected static Text[] Texts(string name)
+	{
+		Transform row = Find(name).transform;
+		return Enumerable.Range(0, row.childCount).Select(i => row.GetChild(i).GetComponent<Text>()).ToArray();
+	}
 
 	protected static void Connect() => Run("pausepanel.ShowObj Online", "wait 1.5");
 
