@@ -150,6 +150,7 @@ public class UICreateRoom : MonoBehaviour
     {
         PhotonNetwork.offlineMode = true;
         ManagerCorevalue.Instance.m_isplayOffline = true;
+        PhotonNetwork.playerName = PlayerPrefs.GetString("NamePlayer");
         RoomOptions roomOptions = new RoomOptions();
         roomOptions.MaxPlayers = (byte)this.m_maxPlayer;
         ManagerCorevalue.Instance.m_isplayBot = true;

@@ -95,12 +95,12 @@ public class MatchTests : Scene
 	[Fact]
 	public void ScoreboardListsPlayersAndBotsWithTheOwnRowYellow()
 	{
-		PhotonNetwork.playerName = "Me";
+		string me = PlayerPrefs.GetString("NamePlayer");
 		OfflineMatch();
-		Kills(2);
-		Run("UIIngame.SHowScore m_boadscore");
+		Run($"kills {me} 2 0", "UIIngame.SHowScore m_boadscore");
 		Text[] names = Object.FindObjectsOfType<UIPlayerscore>().Select(r => r.GetComponentInChildren<Text>()).ToArray();
-		Assert.Equal(new[] { "Me", "Bot 1", "Bot 2" }, names.Select(t => t.text));
+		Assert.Equal(new[] { me, "Bot 1", "Bot 2" }, names.Select(t => t.text));
+		Assert.Equal(me, Txt("m_txtnameplayer"));
 		Assert.Equal(new[] { true, false, false }, names.Select(t => t.color.Equals(Color.yellow)));
 		Assert.Equal(2, Bs._Game.KilledPlayer());
 		Assert.True(Bs._ObsCamera.m_popupshow && !Live<DemoFppGameCS>().enabled && Shown("m_btShowScore"));
@@ -149,9 +149,7 @@ public class MatchTests : Scene
 		Assert.Equal(Bs._ObsCamera.pl.transform.position + new Vector3(0f, 2f, -3f), Bs._ObsCamera.transform.position);
 		Run("UIIngame.PlaySoundCLick");
 		Assert.Equal(SoundManager.Instance.m_btClick, SoundManager.Instance.m_audisource.played.Last());
-		Kills(3);
-		Live<TeamSelectGui>().m_listbot[0].m_kill = 2;
-		Run("wait 0.25");
+		Run($"kills {PhotonNetwork.playerName} 3 0", "kills Bot 1 2 0");
 		Assert.Equal(("2", "3", 2, 3), (ui.m_txtscoreteam1.text, ui.m_txtscoreteam2.text, ui.TScore, ui.CTScore));
 	}
 
@@ -174,7 +172,7 @@ public class MatchTests : Scene
 		Assert.Equal(0f, Time.timeScale);
 		Run("UIIngame.adsShow");
 		Assert.Equal(ads + 2, GoogleAdsExample.Instance.m_requested);
-		Kills(3);
+		Run($"kills {PhotonNetwork.playerName} 3 0");
 		Run("UIIngame.SHowScore m_boadscore", "UIIngame.Hidenscore m_boadscore", "UIIngame.ShowPanelexit");
 		Assert.Equal(("+ 300 Gold", "+25EXP", true), (Txt("m_txtGoldEarn"), Txt("m_txtexpEarn"), Shown("m_PanelExit")));
 		Run("UIIngame.ButoonNoExit");
@@ -187,10 +185,10 @@ public class MatchTests : Scene
 	public void TimerCountsDownWarnsThenEndsTheMatchAndSavesTheResults()
 	{
 		OfflineMatch();
-		Kills(3);
+		Run($"kills {PhotonNetwork.playerName} 3 0");
 		TimeSever timer = Live<TimeSever>();
 		Assert.Equal("e 4:59", timer.m_txtTimeGame.text);
-		Run("wait 288.5");
+		Run("wait 288.25");
 		Assert.Equal(("e 0:11", Color.white), (timer.m_txtTimeGame.text, timer.m_txtTimeGame.color));
 		Run("wait 0.5");
 		Assert.Equal(("e 0:10", Color.red), (timer.m_txtTimeGame.text, timer.m_txtTimeGame.color));
@@ -216,7 +214,7 @@ public class MatchTests : Scene
 		Run("TimeSever.Exitgame");
 		OnlineRoom();
 		Run("UIIngame.ChooseTeamTerrorist");
-		Kills(1);
+		Run($"kills {PhotonNetwork.playerName} 1 0");
 		Run("wait 301");
 		Assert.True(Shown("m_ImageTerrorsitwin") && !Shown("m_txtnewlv"));
 		Assert.Equal((1, 0, 2, 100), (Pref("WinPVP"), Pref("WinPVBOT"), Pref("Level"), Pref("Gold")));
@@ -228,7 +226,7 @@ public class MatchTests : Scene
 		for (int round = 0; round < 2; round++)
 		{
 			Run("UIBtLevel.OnclickShowLevelData 0", "UICreateRoom.CreateRoomOfline", "UIIngame.ChooseSkinnPlaywithbot 0");
-			Kills(1);
+			Run($"kills {PhotonNetwork.playerName} 1 0");
 			Run("wait 301", "TimeSever.Exitgame");
 			Assert.Equal(2, Pref("LevelUnlock"));
 		}

@@ -183,10 +183,10 @@ public class MenuTests : Scene
 	[Fact]
 	public void LobbyReconnectsAfterAFailedConnectAndQuickPlays()
 	{
-		PhotonCloud.unreachable = true;
+		Run("PhotonCloud.unreachable true");
 		Connect();
 		Assert.Equal(("Can't connect to server!", true), (Txt("m_txtconnect"), Shown("m_btReconnect")));
-		PhotonCloud.unreachable = false;
+		Run("PhotonCloud.unreachable false");
 		PhotonCloud.OpenRoom("Alpha", "PVP", "MapDesert", 4);
 		Run("UIGroupOnline.ConnectGame", "wait 0.5");
 		Assert.False(Shown("m_btReconnect"));
@@ -197,10 +197,10 @@ public class MenuTests : Scene
 	[Fact]
 	public void LobbyShowsAFullServerATakenRoomNameAndTheConnectedButtons()
 	{
-		PhotonCloud.full = true;
+		Run("PhotonCloud.full true");
 		Connect();
 		Assert.True(Shown("m_maxdccu") && !PhotonNetwork.connected);
-		PhotonCloud.full = false;
+		Run("PhotonCloud.full false");
 		Run("UIGroupOnline.ConnectGame", "wait 0.5");
 		PhotonCloud.OpenRoom("Taken", "PVP", "MapDesert", 4);
 		Find("m_inputnamroom").GetComponent<InputField>().text = "Taken";

@@ -40,7 +40,4 @@ public abstract class Scene : IDisposable
 	}
 
 	protected static void Connect() => Run("pausepanel.ShowObj Online", "wait 1.5");
-
-	/// <summary>Kills for the local player, as the match's combat would count them.</summary>
-	protected static void Kills(int kills) => PhotonNetwork.player.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { { "Kill", kills } });
 }
