@@ -252,6 +252,7 @@ public class ShopWeapon : MonoBehaviour
 				else if (this.m_gold >= this.GetItem("31").m_cost)
 				{
 					this.m_availibleWeapon.m_haveGun31 = true;
+					this.m_gold -= this.GetItem("31").m_cost;
 					Bs._ObsCamera.pl.GetComponent<PlayerWeapon>().m_TypeWeapon = TypeWeapon.M31;
 					Bs._ObsCamera.pl.GetComponent<PlayerWeapon>().m_test = true;
 					this.CheckAvailibleItem();

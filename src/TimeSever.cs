@@ -17,7 +17,11 @@ public class TimeSever : MonoBehaviour
 
 	private void Awake()
 	{
-		ManagerCorevalue.Instance.m_TimeMaxInRound = 300f;
+		// An offline room brings its map's round time; the others play 300 seconds.
+		if (!ManagerCorevalue.Instance.m_isplayOffline)
+		{
+			ManagerCorevalue.Instance.m_TimeMaxInRound = 300f;
+		}
 	}
 
 	private void OnGUI()

@@ -57,7 +57,7 @@ public class UICreateRoom : MonoBehaviour
 
     private void OnEnable()
     {
-        ManagerCorevalue.Instance.m_isplayBot = false;
+        ManagerCorevalue.Instance.m_isplayBot = this.m_isPlayBot;
         ManagerCorevalue.Instance.m_numberBotPVBot = 2;
         if (this.m_txtnumberbot != null)
         {

@@ -252,10 +252,15 @@ public class UIIngame : Photon.MonoBehaviour
     public Text m_txtlife;
     public void ChangervaluerLife(int m_valuelife)
     {
-        // At 20 or below the text turns red; a negative value leaves the last number shown.
+        // At 20 or below the text turns red, above it white again; a negative value leaves the last
+        // number shown.
         if (m_valuelife <= 20)
         {
             m_txtlife.color = Color.red;
+        }
+        else
+        {
+            m_txtlife.color = Color.white;
         }
         if (m_valuelife >= 0)
         {
