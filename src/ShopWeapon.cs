@@ -82,7 +82,7 @@ public class ShopWeapon : MonoBehaviour
 
 	private void Awake()
 	{
-		PlayerPrefs.SetInt("NumberGunUnlock", 1);
+		PlayerPrefs.SetInt(ManagerPlayerpref.NumberGunUnlock, 1);
 		this.m_gold = 2000;
 		ShopWeapon.m_instance = this;
 		this.m_controll = UnityEngine.Object.FindObjectOfType<DemoFppCharaCS>();
@@ -140,7 +140,7 @@ public class ShopWeapon : MonoBehaviour
 
 	public void ResetWeapon()
 	{
-		PlayerPrefs.SetInt("NumberGunUnlock", 1);
+		PlayerPrefs.SetInt(ManagerPlayerpref.NumberGunUnlock, 1);
 		this.m_weaponHave.Clear();
 		this.m_weaponHave.Add(this.GetItem("31"));
 		this.m_numBomb = 0;
@@ -246,7 +246,7 @@ public class ShopWeapon : MonoBehaviour
 						Bs._ObsCamera.pl.GetComponent<PlayerWeapon>().m_test = true;
 						this.CheckAvailibleItem();
 						this.m_weaponHave.Add(this.GetItem("47"));
-						PlayerPrefs.SetInt("NumberGunUnlock", 2);
+						PlayerPrefs.SetInt(ManagerPlayerpref.NumberGunUnlock, 2);
 					}
 				}
 				else if (this.m_gold >= this.GetItem("31").m_cost)
@@ -256,7 +256,7 @@ public class ShopWeapon : MonoBehaviour
 					Bs._ObsCamera.pl.GetComponent<PlayerWeapon>().m_TypeWeapon = TypeWeapon.M31;
 					Bs._ObsCamera.pl.GetComponent<PlayerWeapon>().m_test = true;
 					this.CheckAvailibleItem();
-					PlayerPrefs.SetInt("NumberGunUnlock", 2);
+					PlayerPrefs.SetInt(ManagerPlayerpref.NumberGunUnlock, 2);
 				}
 			}
 			else if (this.m_gold >= this.GetItem("43").m_cost)
@@ -267,7 +267,7 @@ public class ShopWeapon : MonoBehaviour
 				Bs._ObsCamera.pl.GetComponent<PlayerWeapon>().m_test = true;
 				this.m_availibleWeapon.m_haveGun43 = true;
 				this.CheckAvailibleItem();
-				PlayerPrefs.SetInt("NumberGunUnlock", 2);
+				PlayerPrefs.SetInt(ManagerPlayerpref.NumberGunUnlock, 2);
 				this.m_weaponHave.Add(this.GetItem("43"));
 			}
 		}
@@ -335,7 +335,7 @@ public class ShopWeapon : MonoBehaviour
 
 	public void ShowButtonShoot()
 	{
-		int typeControll = PlayerPrefs.GetInt("Typecontroll");
+		int typeControll = PlayerPrefs.GetInt(ManagerPlayerpref.Typecontroll);
 		if (typeControll == 1)
 		{
 			this.m_btshoot.SetActive(true);
@@ -355,7 +355,7 @@ public class ShopWeapon : MonoBehaviour
 
 	public void ShowButtonBomb()
 	{
-		int typeControll = PlayerPrefs.GetInt("Typecontroll");
+		int typeControll = PlayerPrefs.GetInt(ManagerPlayerpref.Typecontroll);
 		if (typeControll == 1)
 		{
 			this.m_btshoot.SetActive(false);

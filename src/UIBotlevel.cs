@@ -32,7 +32,7 @@ public class UIBotlevel : MonoBehaviour
 	{
 		this.m_txtname.text = this.m_input.text;
 		string value = this.m_input.text.ToString();
-		PlayerPrefs.SetString("NamePlayer", value);
+		PlayerPrefs.SetString(ManagerPlayerpref.NamePlayer, value);
 		PlayerPrefs.Save();
 	}
 }

@@ -15,7 +15,7 @@ public class UIBtLevel : MonoBehaviour
 			PhotonNetwork.Disconnect();
 		}
 		ManagerCorevalue.Instance.m_levelCurretSellect = this.idlevels - 1;
-		PhotonNetwork.playerName = PlayerPrefs.GetString("NamePlayer");
+		PhotonNetwork.playerName = PlayerPrefs.GetString(ManagerPlayerpref.NamePlayer);
 		PhotonNetwork.offlineMode = true;
 		ManagerCorevalue.Instance.m_iplaycustomgame = true;
 		UIManagerDataLevel uIManagerDataLevel = UnityEngine.Object.FindObjectOfType<UIManagerDataLevel>();

@@ -150,7 +150,7 @@ public class UICreateRoom : MonoBehaviour
     {
         PhotonNetwork.offlineMode = true;
         ManagerCorevalue.Instance.m_isplayOffline = true;
-        PhotonNetwork.playerName = PlayerPrefs.GetString("NamePlayer");
+        PhotonNetwork.playerName = PlayerPrefs.GetString(ManagerPlayerpref.NamePlayer);
         RoomOptions roomOptions = new RoomOptions();
         roomOptions.MaxPlayers = (byte)this.m_maxPlayer;
         ManagerCorevalue.Instance.m_isplayBot = true;

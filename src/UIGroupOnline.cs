@@ -48,7 +48,7 @@ public class UIGroupOnline : MonoBehaviour
         // The name saved under "NamePlayer" is used only when no player name is set yet.
         if (string.IsNullOrEmpty(PhotonNetwork.playerName))
         {
-            PhotonNetwork.playerName = PlayerPrefs.GetString("NamePlayer");
+            PhotonNetwork.playerName = PlayerPrefs.GetString(ManagerPlayerpref.NamePlayer);
         }
 
         // Connecting finishes later, so right after a fresh connect this usually takes the else
@@ -92,7 +92,7 @@ public class UIGroupOnline : MonoBehaviour
 
         if (string.IsNullOrEmpty(PhotonNetwork.playerName))
         {
-            PhotonNetwork.playerName = PlayerPrefs.GetString("NamePlayer");
+            PhotonNetwork.playerName = PlayerPrefs.GetString(ManagerPlayerpref.NamePlayer);
         }
 
         if (PhotonNetwork.connected)

@@ -62,7 +62,7 @@ public class UIIngame : Photon.MonoBehaviour
     {
         // A zero or missing "Help" value turns on the tutorial tips shown after team and character
         // choice.
-        if (PlayerPrefs.GetInt("Help") == 0)
+        if (PlayerPrefs.GetInt(ManagerPlayerpref.FirtHelp) == 0)
         {
             m_ishelpbool = true;
         }
@@ -180,12 +180,12 @@ public class UIIngame : Photon.MonoBehaviour
         Time.timeScale = 1f;
         // Adds this match to the lifetime totals. kill and deads are only filled by
         // ShowEarnIngame, so they hold the values from the last exit panel shown.
-        int a = PlayerPrefs.GetInt("Kill");
-        int b = PlayerPrefs.GetInt("Deaths");
+        int a = PlayerPrefs.GetInt(ManagerPlayerpref.Kill);
+        int b = PlayerPrefs.GetInt(ManagerPlayerpref.Deaths);
         a += kill;
         b += deads;
-        PlayerPrefs.SetInt("Kill", a);
-        PlayerPrefs.SetInt("Deaths", b);
+        PlayerPrefs.SetInt(ManagerPlayerpref.Kill, a);
+        PlayerPrefs.SetInt(ManagerPlayerpref.Deaths, b);
         PlayerPrefs.Save();
         ManagerCorevalue.Instance.m_exitnoclick = true;
         PhotonNetwork.LeaveRoom();

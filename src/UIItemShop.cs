@@ -28,7 +28,7 @@ public class UIItemShop : MonoBehaviour {
         switch (gunid)
         {
             case 31:
-                if (PlayerPrefs.GetInt("UnlockGun31") == 1)
+                if (PlayerPrefs.GetInt(ManagerPlayerpref.UnlockGun31) == 1)
                 {
                     m_lockimg.SetActive(false);
                     m_txtPrice.text = "Unlock";
@@ -39,7 +39,7 @@ public class UIItemShop : MonoBehaviour {
                 }
                 break;
             case 43:
-                if (PlayerPrefs.GetInt("UnlockGun43") == 1)
+                if (PlayerPrefs.GetInt(ManagerPlayerpref.UnlockGun43) == 1)
                 {
 
                     m_lockimg.SetActive(false);

@@ -14,7 +14,7 @@ public class UIManagerDataLevel : MonoBehaviour {
 		int m_count = DataLevelPlayConfig.Instance.m_listdatalevel.Count;
 		// With no saved key this reads 0, so every tile is locked; e.g. 3 unlocked of 10 gives
 		// buttons 1 to 3 and seven locks.
-		int count = PlayerPrefs.GetInt("LevelUnlock");
+		int count = PlayerPrefs.GetInt(ManagerPlayerpref.LevelUnlock);
 		if (m_count > 0) {
 			for(int i = 0; i < count; i++)
 			{

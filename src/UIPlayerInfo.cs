@@ -26,13 +26,13 @@ public class UIPlayerInfo : MonoBehaviour {
     /// </summary>
     void OnEnable()
     {
-        m_txtkill.text = PlayerPrefs.GetInt("Kill").ToString();
-        m_txtwinpvp.text = PlayerPrefs.GetInt("WinPVP").ToString();
-        m_txtwinpvbot.text = PlayerPrefs.GetInt("WinPVBOT").ToString();
-        m_txtdeaths.text = PlayerPrefs.GetInt("Deaths").ToString();
-		m_inputnameplayer.text = PlayerPrefs.GetString("NamePlayer").ToString();
+        m_txtkill.text = PlayerPrefs.GetInt(ManagerPlayerpref.Kill).ToString();
+        m_txtwinpvp.text = PlayerPrefs.GetInt(ManagerPlayerpref.WinPVP).ToString();
+        m_txtwinpvbot.text = PlayerPrefs.GetInt(ManagerPlayerpref.WinPVBOT).ToString();
+        m_txtdeaths.text = PlayerPrefs.GetInt(ManagerPlayerpref.Deaths).ToString();
+		m_inputnameplayer.text = PlayerPrefs.GetString(ManagerPlayerpref.NamePlayer).ToString();
         // Saved level is 0-based, so a stored 0 is shown as "Level 1".
-        int level = PlayerPrefs.GetInt("Level") + 1;
+        int level = PlayerPrefs.GetInt(ManagerPlayerpref.Level) + 1;
         m_txtLevel.text = "Level " + level.ToString();
         LevelScroll();
        
@@ -41,7 +41,7 @@ public class UIPlayerInfo : MonoBehaviour {
 	{
 		string name = m_inputnameplayer.text;
 		m_txtnameplayerMenu.text = name;
-		PlayerPrefs.SetString("NamePlayer",name);
+		PlayerPrefs.SetString(ManagerPlayerpref.NamePlayer,name);
 		PlayerPrefs.Save();
 	}
 
@@ -51,20 +51,20 @@ public class UIPlayerInfo : MonoBehaviour {
     /// </summary>
     void LevelScroll()
     {
-        float exp = PlayerPrefs.GetFloat("ExpCurrent");
+        float exp = PlayerPrefs.GetFloat(ManagerPlayerpref.ExpCurr);
         m_sliderLevel.minValue = MinExpLevel();
         m_sliderLevel.maxValue = MaxEXPSlider();
         m_sliderLevel.value = exp;
     }
     float MinExpLevel()
     {
-        int m_level = PlayerPrefs.GetInt("Level");
+        int m_level = PlayerPrefs.GetInt(ManagerPlayerpref.Level);
         return LevelConfig.Instance.m_listdatalevel[m_level].m_expNeed;
     }
 
     float MaxEXPSlider()
     {
-        int m_level = PlayerPrefs.GetInt("Level") +1 ;
+        int m_level = PlayerPrefs.GetInt(ManagerPlayerpref.Level) +1 ;
         // Needs an entry at Level + 1, so the list must hold one more entry than the highest saved
         // level.
         return LevelConfig.Instance.m_listdatalevel[m_level].m_expNeed;

@@ -21,7 +21,7 @@ public class UIpopupbuy : MonoBehaviour {
     /// </summary>
     public void BUY()
     {
-        int m_value = PlayerPrefs.GetInt("Gold");
+        int m_value = PlayerPrefs.GetInt(ManagerPlayerpref.Gold);
         // A price equal to the balance is allowed and leaves 0 gold.
         if (goldneed <= m_value)
         {
@@ -32,16 +32,16 @@ public class UIpopupbuy : MonoBehaviour {
             {
                 case 31:
                     m_value -= goldneed;
-                    PlayerPrefs.SetInt("Gold", m_value);
-                    PlayerPrefs.SetInt("UnlockGun31", 1);
+                    PlayerPrefs.SetInt(ManagerPlayerpref.Gold, m_value);
+                    PlayerPrefs.SetInt(ManagerPlayerpref.UnlockGun31, 1);
                     break;
                 case 43:
                     m_value -= goldneed;
-                    PlayerPrefs.SetInt("Gold", m_value);
-                    PlayerPrefs.SetInt("UnlockGun43", 1);
+                    PlayerPrefs.SetInt(ManagerPlayerpref.Gold, m_value);
+                    PlayerPrefs.SetInt(ManagerPlayerpref.UnlockGun43, 1);
                     break;
             }
-            PlayerPrefs.SetInt("NumberGunUnlock",2);
+            PlayerPrefs.SetInt(ManagerPlayerpref.NumberGunUnlock,2);
             PlayerPrefs.Save();
             m_item.UpdateIteam();
             gameObject.SetActive(false);
