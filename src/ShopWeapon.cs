@@ -95,7 +95,7 @@ public class ShopWeapon : MonoBehaviour
 	{
 		this.m_txtdamge.text = " - Damage: <color=red>" + item.m_damge.ToString() + "</color>";
 		this.m_txtlimit.text = " - Limit: <color=red>" + item.limit.ToString() + "</color>";
-		this.m_txtinfoweapon.text = item.InfoWeapon.ToString();
+		this.m_txtinfoweapon.text = item.InfoWeapon;
 		this.m_txtname.text = item.m_nameItem;
 		this.m_txtprice.text = " - Price: <color=red> $" + item.m_cost.ToString() + "</color>";
 		this.m_txtbullet.text = " - Bullets: <color=red>" + item.Bullet.ToString() + "</color>";
@@ -404,7 +404,6 @@ public class ShopWeapon : MonoBehaviour
 	{
 		yield return new WaitForSeconds(1f);
 		this.ChooseItem(this.m_weaponHave[this.idgun].idweapon);
-		yield break;
 	}
 
 	public void HidenUI()

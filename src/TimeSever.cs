@@ -26,24 +26,24 @@ public class TimeSever : MonoBehaviour
 
 	private void OnGUI()
 	{
-		double num = (double)Time.timeSinceLevelLoad;
+		double timePassed = Time.timeSinceLevelLoad;
 		if (PhotonNetwork.room != null && PhotonNetwork.room.customProperties.ContainsKey("PropertyStartTime"))
 		{
-			num = PhotonNetwork.time - (double)PhotonNetwork.room.customProperties["PropertyStartTime"];
+			timePassed = PhotonNetwork.time - (double)PhotonNetwork.room.customProperties["PropertyStartTime"];
 		}
 		if (!ManagerCorevalue.Instance.m_EndGameOnline)
 		{
-			this.m_txtTimeGame.text = this.GetTimeLeftString(num).ToString();
+			this.m_txtTimeGame.text = this.GetTimeLeftString(timePassed);
 			if (this.mincount <= 0f && this.secondcount <= 0f && !this.m_Endgame)
 			{
 				ManagerCorevalue.Instance.m_EndGameOnline = true;
 				this.m_panelGameOver.SetActive(true);
 				Bs._Game.ShowScore();
 				UIIngame.Instance.m_btchooseteam.SetActive(false);
-				GameObject gameObject = GameObject.Find("FPP-GAME-MAIN");
-				if (gameObject != null)
+				GameObject fppGame = GameObject.Find("FPP-GAME-MAIN");
+				if (fppGame != null)
 				{
-					gameObject.GetComponent<DemoFppGameCS>().enabled = false;
+					fppGame.GetComponent<DemoFppGameCS>().enabled = false;
 				}
 				Time.timeScale = 0f;
 				UIIngame.Instance.PaneExitEndGame();
@@ -68,22 +68,16 @@ public class TimeSever : MonoBehaviour
 
 	private string GetTimeLeftString(double timePassed)
 	{
-		double num = (double)ManagerCorevalue.Instance.m_TimeMaxInRound - timePassed;
-		int num2 = Mathf.FloorToInt((float)num / 60f);
-		this.mincount = (float)num2;
-		int num3 = Mathf.FloorToInt((float)num) % 60;
-		this.secondcount = (float)num3;
+		double timeLeft = ManagerCorevalue.Instance.m_TimeMaxInRound - timePassed;
+		int minutes = Mathf.FloorToInt((float)timeLeft / 60f);
+		this.mincount = minutes;
+		int seconds = Mathf.FloorToInt((float)timeLeft) % 60;
+		this.secondcount = seconds;
 		if (this.mincount < 0f && this.secondcount < 0f)
 		{
 			return "e 0:00";
 		}
-		return string.Concat(new object[]
-		{
-			"e ",
-			num2.ToString(),
-			":",
-			num3.ToString("00")
-		});
+		return "e " + minutes + ":" + seconds.ToString("00");
 	}
 
 	public void Exitgame()

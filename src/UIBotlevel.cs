@@ -31,8 +31,7 @@ public class UIBotlevel : MonoBehaviour
 	public void ChangerValueName()
 	{
 		this.m_txtname.text = this.m_input.text;
-		string value = this.m_input.text.ToString();
-		PlayerPrefs.SetString(ManagerPlayerpref.NamePlayer, value);
+		PlayerPrefs.SetString(ManagerPlayerpref.NamePlayer, this.m_input.text);
 		PlayerPrefs.Save();
 	}
 }

@@ -203,8 +203,7 @@ public class UICreateRoom : MonoBehaviour
 
     public void NextNumberBot()
     {
-        int numberBotPVBot = ManagerCorevalue.Instance.m_numberBotPVBot;
-        if (numberBotPVBot == 6)
+        if (ManagerCorevalue.Instance.m_numberBotPVBot == 6)
         {
             ManagerCorevalue.Instance.m_numberBotPVBot = 0;
         }
@@ -214,8 +213,7 @@ public class UICreateRoom : MonoBehaviour
 
     public void BackNumberBot()
     {
-        int numberBotPVBot = ManagerCorevalue.Instance.m_numberBotPVBot;
-        if (numberBotPVBot == 1)
+        if (ManagerCorevalue.Instance.m_numberBotPVBot == 1)
         {
             ManagerCorevalue.Instance.m_numberBotPVBot = 7;
         }

@@ -231,13 +231,13 @@ public class UIIngame : Photon.MonoBehaviour
     public void OnPhotonPlayerConnected(PhotonPlayer player)
     {
         Ext.SetActive(m_txtstutus, true);
-        m_txtstutus.text = "Welcom Player " + player.name.ToString() + " Connected game";
+        m_txtstutus.text = "Welcom Player " + player.name + " Connected game";
     }
 
     public void OnPhotonPlayerDisconnected(PhotonPlayer player)
     {
         Ext.SetActive(m_txtstutus, true);
-        m_txtstutus.text = "WTF! Player " + player.name.ToString() + " Disconnected game";
+        m_txtstutus.text = "WTF! Player " + player.name + " Disconnected game";
     }
 
     //Armor show

@@ -30,7 +30,7 @@ public class UIPlayerInfo : MonoBehaviour {
         m_txtwinpvp.text = PlayerPrefs.GetInt(ManagerPlayerpref.WinPVP).ToString();
         m_txtwinpvbot.text = PlayerPrefs.GetInt(ManagerPlayerpref.WinPVBOT).ToString();
         m_txtdeaths.text = PlayerPrefs.GetInt(ManagerPlayerpref.Deaths).ToString();
-		m_inputnameplayer.text = PlayerPrefs.GetString(ManagerPlayerpref.NamePlayer).ToString();
+		m_inputnameplayer.text = PlayerPrefs.GetString(ManagerPlayerpref.NamePlayer);
         // Saved level is 0-based, so a stored 0 is shown as "Level 1".
         int level = PlayerPrefs.GetInt(ManagerPlayerpref.Level) + 1;
         m_txtLevel.text = "Level " + level.ToString();

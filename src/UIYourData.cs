@@ -13,15 +13,15 @@ public class UIYourData : MonoBehaviour {
 		// A missing key shows 0, because GetInt falls back to zero.
 		m_txtKill.text = PlayerPrefs.GetInt(ManagerPlayerpref.Kill).ToString();
 		m_txtDeath.text = PlayerPrefs.GetInt(ManagerPlayerpref.Deaths).ToString();
-		Debug.Log(PlayerPrefs.GetString(ManagerPlayerpref.Myrank).ToString());
-		m_txtrank.text = PlayerPrefs.GetString(ManagerPlayerpref.Myrank).ToString();
-		m_txtname.text = PlayerPrefs.GetString(ManagerPlayerpref.NamePlayer).ToString();
+		Debug.Log(PlayerPrefs.GetString(ManagerPlayerpref.Myrank));
+		m_txtrank.text = PlayerPrefs.GetString(ManagerPlayerpref.Myrank);
+		m_txtname.text = PlayerPrefs.GetString(ManagerPlayerpref.NamePlayer);
 
 		// CheckData runs only after the saved values are already on screen.
 		APILeaderBoard.Instance.CheckData();
 	}
 	public void ShowRank()
 	{
-		m_txtrank.text = PlayerPrefs.GetString(ManagerPlayerpref.Myrank).ToString();
+		m_txtrank.text = PlayerPrefs.GetString(ManagerPlayerpref.Myrank);
 	}
 }
