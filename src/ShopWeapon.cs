@@ -304,11 +304,11 @@ public class ShopWeapon : MonoBehaviour
 
 	public ItemShop GetItem(string id)
 	{
-		foreach (ItemShop current in this.m_listItem)
+		foreach (ItemShop item in this.m_listItem)
 		{
-			if (current.idweapon == id)
+			if (item.idweapon == id)
 			{
-				return current;
+				return item;
 			}
 		}
 		return null;
@@ -317,10 +317,10 @@ public class ShopWeapon : MonoBehaviour
 	public void ShowShop(GameObject g)
 	{
 		this.CheckAvailibleItem();
-		GameObject gameObject = GameObject.Find("FPP-GAME-MAIN").gameObject;
-		if (gameObject != null)
+		GameObject fppGame = GameObject.Find("FPP-GAME-MAIN").gameObject;
+		if (fppGame != null)
 		{
-			gameObject.GetComponent<DemoFppGameCS>().enabled = false;
+			fppGame.GetComponent<DemoFppGameCS>().enabled = false;
 		}
 		Bs._ObsCamera.m_popupshow = true;
 		g.SetActive(true);
@@ -423,9 +423,9 @@ public class ShopWeapon : MonoBehaviour
 
 	private void ResetBTWeapon()
 	{
-		foreach (RawImage current in this.m_listBTWeapon)
+		foreach (RawImage button in this.m_listBTWeapon)
 		{
-			current.texture = this.m_ImageDefault;
+			button.texture = this.m_ImageDefault;
 		}
 	}
 

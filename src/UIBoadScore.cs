@@ -61,19 +61,19 @@ public class UIBoadScore : MonoBehaviour
 	{
 		if (idteam == 1)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.m_playerscoreprefab, this.m_posSpawnTeamTerroist.position, Quaternion.identity) as GameObject;
-			gameObject.transform.parent = this.m_posSpawnTeamTerroist;
-			gameObject.transform.localScale = Vector3.one;
-			gameObject.GetComponent<UIPlayerscore>().ShowInfor(name, kill, death, ping, fps);
-			this.m_listgame.Add(gameObject);
+			GameObject row = UnityEngine.Object.Instantiate(this.m_playerscoreprefab, this.m_posSpawnTeamTerroist.position, Quaternion.identity) as GameObject;
+			row.transform.parent = this.m_posSpawnTeamTerroist;
+			row.transform.localScale = Vector3.one;
+			row.GetComponent<UIPlayerscore>().ShowInfor(name, kill, death, ping, fps);
+			this.m_listgame.Add(row);
 		}
 		else if (idteam == 2)
 		{
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(this.m_playerscoreprefab, this.m_posSpawTeamCounter.position, Quaternion.identity) as GameObject;
-			gameObject2.transform.parent = this.m_posSpawTeamCounter;
-			gameObject2.transform.localScale = Vector3.one;
-			gameObject2.GetComponent<UIPlayerscore>().ShowInfor(name, kill, death, ping, fps);
-			this.m_listgame.Add(gameObject2);
+			GameObject row = UnityEngine.Object.Instantiate(this.m_playerscoreprefab, this.m_posSpawTeamCounter.position, Quaternion.identity) as GameObject;
+			row.transform.parent = this.m_posSpawTeamCounter;
+			row.transform.localScale = Vector3.one;
+			row.GetComponent<UIPlayerscore>().ShowInfor(name, kill, death, ping, fps);
+			this.m_listgame.Add(row);
 		}
 	}
 }

@@ -18,10 +18,10 @@ public class UIBtLevel : MonoBehaviour
 		PhotonNetwork.playerName = PlayerPrefs.GetString(ManagerPlayerpref.NamePlayer);
 		PhotonNetwork.offlineMode = true;
 		ManagerCorevalue.Instance.m_iplaycustomgame = true;
-		UIManagerDataLevel uIManagerDataLevel = UnityEngine.Object.FindObjectOfType<UIManagerDataLevel>();
-		Debug.Log(uIManagerDataLevel.name);
-		uIManagerDataLevel.m_leveldata.SetActive(true);
-		uIManagerDataLevel.gameObject.SetActive(false);
+		UIManagerDataLevel managerDataLevel = UnityEngine.Object.FindObjectOfType<UIManagerDataLevel>();
+		Debug.Log(managerDataLevel.name);
+		managerDataLevel.m_leveldata.SetActive(true);
+		managerDataLevel.gameObject.SetActive(false);
 	}
 
 	public void ShowTxtLevel(int idlevel)

@@ -67,10 +67,10 @@ public class UICreateRoom : MonoBehaviour
 
     private void Awake()
     {
-        int num = UnityEngine.Random.Range(1, 999);
+        int roomNumber = UnityEngine.Random.Range(1, 999);
         if (this.m_inputnamroom != null)
         {
-            this.m_inputnamroom.text = "Room " + num.ToString();
+            this.m_inputnamroom.text = "Room " + roomNumber.ToString();
         }
         this.m_numberBot = 2;
         this.m_numberPlayer = 2;
@@ -137,10 +137,10 @@ public class UICreateRoom : MonoBehaviour
 			"CountSWAT",
 			"CountTerrost"
 		};
-        GameObject gameObject = GameObject.Find("ImageLoading").gameObject;
-        if (gameObject != null)
+        GameObject loading = GameObject.Find("ImageLoading").gameObject;
+        if (loading != null)
         {
-            gameObject.transform.GetChild(0).transform.SetActive(true);
+            loading.transform.GetChild(0).transform.SetActive(true);
         }
         ServerOptions.m_namescene = this.m_mapcurr.m_nameScene;
         ServerOptions.CreateRoom(this.ss, roomOptions);
@@ -155,10 +155,10 @@ public class UICreateRoom : MonoBehaviour
         roomOptions.MaxPlayers = (byte)this.m_maxPlayer;
         ManagerCorevalue.Instance.m_isplayBot = true;
         ManagerCorevalue.Instance.m_nameMap = this.m_mapcurr.m_nameMap;
-        GameObject gameObject = GameObject.Find("ImageLoading").gameObject;
-        if (gameObject != null)
+        GameObject loading = GameObject.Find("ImageLoading").gameObject;
+        if (loading != null)
         {
-            gameObject.transform.GetChild(0).transform.SetActive(true);
+            loading.transform.GetChild(0).transform.SetActive(true);
         }
         ManagerCorevalue.Instance.m_TimeMaxInRound = this.m_mapcurr.m_timeround;
         ServerOptions.m_namescene = this.m_mapcurr.m_nameScene;

@@ -30,7 +30,7 @@ public class UIIngame : Photon.MonoBehaviour
     [SerializeField]
     GameObject m_tempvbot;
     int m_numberbotTeamTerrorsi;
-    int m_numbertemSWAP;
+    int m_numberbotTeamSwat;
     public GameObject m_btbackteam1, m_btbackteam2;
     public GameObject m_btNextteam1, m_btNextteam2;
     public Text m_txtnumberteam1Bot, m_txtnumberteam2Bot;
@@ -180,12 +180,12 @@ public class UIIngame : Photon.MonoBehaviour
         Time.timeScale = 1f;
         // Adds this match to the lifetime totals. kill and deads are only filled by
         // ShowEarnIngame, so they hold the values from the last exit panel shown.
-        int a = PlayerPrefs.GetInt(ManagerPlayerpref.Kill);
-        int b = PlayerPrefs.GetInt(ManagerPlayerpref.Deaths);
-        a += kill;
-        b += deads;
-        PlayerPrefs.SetInt(ManagerPlayerpref.Kill, a);
-        PlayerPrefs.SetInt(ManagerPlayerpref.Deaths, b);
+        int savedKill = PlayerPrefs.GetInt(ManagerPlayerpref.Kill);
+        int savedDeaths = PlayerPrefs.GetInt(ManagerPlayerpref.Deaths);
+        savedKill += kill;
+        savedDeaths += deads;
+        PlayerPrefs.SetInt(ManagerPlayerpref.Kill, savedKill);
+        PlayerPrefs.SetInt(ManagerPlayerpref.Deaths, savedDeaths);
         PlayerPrefs.Save();
         ManagerCorevalue.Instance.m_exitnoclick = true;
         PhotonNetwork.LeaveRoom();
@@ -202,10 +202,10 @@ public class UIIngame : Photon.MonoBehaviour
         // disabled and the camera is told a popup is up.
         if (!g.activeInHierarchy)
         {
-            GameObject gg = GameObject.Find("FPP-GAME-MAIN").gameObject;
-            if (gg != null)
+            GameObject fppGame = GameObject.Find("FPP-GAME-MAIN").gameObject;
+            if (fppGame != null)
             {
-                gg.GetComponent<DemoFppGameCS>().enabled = false;
+                fppGame.GetComponent<DemoFppGameCS>().enabled = false;
             }
             g.SetActive(true);
             Bs._Game.ShowScore();
@@ -213,10 +213,10 @@ public class UIIngame : Photon.MonoBehaviour
         }
         else
         {
-            GameObject gg = GameObject.Find("FPP-GAME-MAIN").gameObject;
-            if (gg != null)
+            GameObject fppGame = GameObject.Find("FPP-GAME-MAIN").gameObject;
+            if (fppGame != null)
             {
-                gg.GetComponent<DemoFppGameCS>().enabled = true;
+                fppGame.GetComponent<DemoFppGameCS>().enabled = true;
             }
             g.SetActive(false);
             Bs._ObsCamera.m_popupshow = false;
@@ -304,16 +304,16 @@ public class UIIngame : Photon.MonoBehaviour
     Text m_txtnumberTerrorist, m_txtnumberCounterTerrorist;
     public void ShowNumberPeople()
     {
-        int eam1 = 0;
-        int Team2 = 0;
+        int team1 = 0;
+        int team2 = 0;
 		if (PhotonNetwork.room.playerCount > 0) {
 			foreach (PhotonPlayer m_pl in PhotonNetwork.playerList) {
 				// Blue is counted as the terrorist side and red as counter-terrorist.
 				if (m_pl.GetTeam () == PunTeams.Team.blue) {
-					eam1 += 1;
+					team1 += 1;
 				}
 				if (m_pl.GetTeam () == PunTeams.Team.red) {
-					Team2 += 1;
+					team2 += 1;
 				}
 			}
 		}
@@ -321,14 +321,14 @@ public class UIIngame : Photon.MonoBehaviour
 
         if (Bs._Game.m_modegamePlayPeople)
         {
-            m_txtnumberTerrorist.text = eam1.ToString();
-            m_txtnumberCounterTerrorist.text = Team2.ToString();
+            m_txtnumberTerrorist.text = team1.ToString();
+            m_txtnumberCounterTerrorist.text = team2.ToString();
         }
         else
         {
             // Against bots the terrorist count comes from the game rather than the player list.
             m_txtnumberTerrorist.text = Bs._Game.ReturnTerroist().ToString();
-            m_txtnumberCounterTerrorist.text = Team2.ToString();
+            m_txtnumberCounterTerrorist.text = team2.ToString();
         }
 
     }
@@ -415,10 +415,10 @@ public class UIIngame : Photon.MonoBehaviour
         m_ishowscore = false;
         h.SetActive(false);
 
-        GameObject a = GameObject.Find("FPP-GAME-MAIN").gameObject;
-        if (a != null)
+        GameObject fppGame = GameObject.Find("FPP-GAME-MAIN").gameObject;
+        if (fppGame != null)
         {
-            a.GetComponent<DemoFppGameCS>().enabled = true;
+            fppGame.GetComponent<DemoFppGameCS>().enabled = true;
         }
 
         Bs._ObsCamera.m_popupshow = false;
@@ -562,10 +562,10 @@ public class UIIngame : Photon.MonoBehaviour
         }
         if (idteam == 2)
         {
-            m_numbertemSWAP += 1;
+            m_numberbotTeamSwat += 1;
             m_game.CreateBotOffline(idteam);
-            m_txtnumberteam2Bot.text = m_numbertemSWAP.ToString();
-            if (m_numbertemSWAP >= 5)
+            m_txtnumberteam2Bot.text = m_numberbotTeamSwat.ToString();
+            if (m_numberbotTeamSwat >= 5)
             {
 
                 m_btNextteam2.SetActive(false);
@@ -599,10 +599,10 @@ public class UIIngame : Photon.MonoBehaviour
 
         if (id == 2)
         {
-            m_numbertemSWAP -= 1;
+            m_numberbotTeamSwat -= 1;
             m_game.RemoveBot(id);
-            m_txtnumberteam2Bot.text = m_numbertemSWAP.ToString();
-            if (m_numbertemSWAP <= 1)
+            m_txtnumberteam2Bot.text = m_numberbotTeamSwat.ToString();
+            if (m_numberbotTeamSwat <= 1)
             {
 
                 m_btbackteam2.SetActive(false);
@@ -619,10 +619,10 @@ public class UIIngame : Photon.MonoBehaviour
     {
         // Opening an exit panel disables FPP-GAME-MAIN input and flags a popup; ButoonNoExit
         // reverses both.
-        GameObject a = GameObject.Find("FPP-GAME-MAIN").gameObject;
-        if (a != null)
+        GameObject fppGame = GameObject.Find("FPP-GAME-MAIN").gameObject;
+        if (fppGame != null)
         {
-            a.GetComponent<DemoFppGameCS>().enabled = false;
+            fppGame.GetComponent<DemoFppGameCS>().enabled = false;
         }
         Bs._ObsCamera.m_popupshow = true;
         // Rewards come from kills only. For example, 3 kills give 300 gold and 3 * 5 + 10 = 25
@@ -644,29 +644,29 @@ public class UIIngame : Photon.MonoBehaviour
     {
         Time.timeScale = 1;
         // Resumes time and re-enables input once the exit prompt is dismissed.
-        GameObject a = GameObject.Find("FPP-GAME-MAIN").gameObject;
-        if (a != null)
+        GameObject fppGame = GameObject.Find("FPP-GAME-MAIN").gameObject;
+        if (fppGame != null)
         {
-            a.GetComponent<DemoFppGameCS>().enabled = true;
+            fppGame.GetComponent<DemoFppGameCS>().enabled = true;
         }
         Bs._ObsCamera.m_popupshow = false;
     }
 
     public void ShowOrHidenTouch(int id)
     {
-        GameObject a = GameObject.Find("FPP-GAME-MAIN").gameObject;
-        if (a != null)
+        GameObject fppGame = GameObject.Find("FPP-GAME-MAIN").gameObject;
+        if (fppGame != null)
         {
-            a.GetComponent<DemoFppGameCS>().enabled = false;
+            fppGame.GetComponent<DemoFppGameCS>().enabled = false;
         }
         if (id == 0)
         {
-            a.GetComponent<DemoFppGameCS>().enabled = false;
+            fppGame.GetComponent<DemoFppGameCS>().enabled = false;
             Bs._ObsCamera.m_popupshow = true;
         }
         else
         {
-            a.GetComponent<DemoFppGameCS>().enabled = true;
+            fppGame.GetComponent<DemoFppGameCS>().enabled = true;
             Bs._ObsCamera.m_popupshow = false;
         }
     }
